@@ -1,6 +1,7 @@
 // Stand-in for the game's engine: the map types the scripts use. Constraints are kept, not solved: an object
 // goes where it is asked, at a location or at an area's centre.
 using System.Collections.Generic;
+using System.Linq;
 
 public class Class
 {
@@ -47,7 +48,7 @@ public class ObjectDef
 {
     public int mID;
     public List<Constraint> Constraints = new List<Constraint>();
-    internal List<int> Placed = new List<int>();
+    private readonly List<int> placed = new List<int>();
     private readonly List<(string unit, int count)> items = new List<(string unit, int count)>();
     private Class cls;
 
@@ -82,30 +83,19 @@ public class ObjectDef
 
     private void Place(int player, float x, float z, int count)
     {
-        for (int i = 0; i < count; i++)
+        foreach ((string unit, int n) in items)
         {
-            foreach ((string unit, int n) in items)
+            for (int k = 0; k < n * count; k++)
             {
-                for (int k = 0; k < n; k++)
-                {
-                    Placed.Add(RandomMap.Place(unit, player, x, z, cls));
-                }
+                placed.Add(RandomMap.Place(unit, player, x, z, cls));
             }
         }
     }
 
-    public int GetUnitPlacedOfPlayer(int player)
-    {
-        foreach (int unit in Placed)
-        {
-            if (RandomMap.Record.Objects[unit].Player == player)
-            {
-                return unit;
-            }
-        }
+    // The units this definition placed for the player, in the order placed.
+    internal IEnumerable<int> PlacedOf(int player) => placed.Where(unit => RandomMap.Record.Objects[unit].Player == player);
 
-        return -1;
-    }
+    public int GetUnitPlacedOfPlayer(int player) => PlacedOf(player).DefaultIfEmpty(-1).First();
 }
 
 public class TerrainData

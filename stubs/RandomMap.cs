@@ -109,7 +109,7 @@ public abstract class RandomMap
 
     public static void AddUnitsToArmy(int player, int army, int objectDef)
     {
-        Record.Armies[army].Units.AddRange(Record.ObjectDefs[objectDef].Placed.Where(u => Record.Objects[u].Player == player));
+        Record.Armies[army].Units.AddRange(Record.ObjectDefs[objectDef].PlacedOf(player));
     }
 
     // flag6 and flag7: the seven-argument form's last two booleans, whose meaning the script does not show.
