@@ -52,6 +52,7 @@ public partial class RMScript : RandomMap
 
         int nMoveTriggerID = -1;
         int nSpawnTriggerID = -1;
+        int nLoopTriggerID = -1;
 
         int nArmyID = nPredefinedArmyID;
         if (nArmyID == -1)
@@ -92,14 +93,14 @@ public partial class RMScript : RandomMap
         {
             if (bForceArmy)
             {
-                CreateTrigger(strCampPrefix + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
+                nLoopTriggerID = CreateTrigger(strCampPrefix + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
                 TriggerCondition_Timer(19.0f);
 
                 TriggerEffect_ArmyMove(playerID, nArmyID, strTargetLoc, "true");
             }
 
             nMoveTriggerID = CreateTrigger(strCampPrefix + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
-            TriggerEffect_ArmyMove(playerID, nArmyID, strTargetLoc, "true");
+            TriggerEffect_ArmyMove(playerID, nArmyID, strTargetLoc, "true", nLoopTriggerID);
         }
 
         nSpawnTriggerID = CreateTrigger(strCampPrefix + m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
