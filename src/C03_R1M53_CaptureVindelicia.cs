@@ -121,7 +121,7 @@ public partial class RMScript : RandomMap
             TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
         }
 
-        TriggerCondition_PlayerPopulation(playerID, "<", 180);
+        TriggerCondition_PlayerPopulation(playerID, "<", m_MaxPopAllowed);
 
         TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
         TriggerEffect_ArmyDeploy(playerID, nArmyID, strDeployUnit, strActivationLocation, 1, strAutoGather);
@@ -244,7 +244,7 @@ public partial class RMScript : RandomMap
             TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
         }
 
-        TriggerCondition_PlayerPopulation(playerID, "<", 180);
+        TriggerCondition_PlayerPopulation(playerID, "<", m_MaxPopAllowed);
 
         TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
         TriggerEffect_ArmyDeploy(playerID, nArmyID, strDeployUnit, strActivationLocation, 1, strAutoGather);
