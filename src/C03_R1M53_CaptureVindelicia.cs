@@ -355,7 +355,7 @@ public partial class RMScript : RandomMap
 
     public void FactoryEnabler(string strQV, float nDelay)
     {
-        RandomMap.CreateTrigger("CUSTOM_QV_ENABLE_" + strQV + "_" + m_CurrentTriggerIndex);
+        CreateTrigger("CUSTOM_QV_ENABLE_" + strQV + "_" + m_CurrentTriggerIndex);
 
         if (nDelay > 0.0f)
         {
@@ -374,7 +374,7 @@ public partial class RMScript : RandomMap
 
     public void FactoryDisabler(string strQV, float nDelay)
     {
-        RandomMap.CreateTrigger("CUSTOM_QV_DISABLE_" + strQV + "_" + m_CurrentTriggerIndex);
+        CreateTrigger("CUSTOM_QV_DISABLE_" + strQV + "_" + m_CurrentTriggerIndex);
 
         if (nDelay > 0.0f)
         {
