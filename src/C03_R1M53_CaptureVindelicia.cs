@@ -195,7 +195,7 @@ public partial class RMScript : RandomMap
         }
         else
         {
-            // No faactory, but we still need an activation location.
+            // No factory, but we still need an activation location.
             nUnitPosX = XFractionToMeters(locX);
             nUnitPosZ = ZFractionToMeters(locZ);
             strActivationLocation = GetTriggerLocationString(nUnitPosX, nUnitPosZ);
